@@ -134,6 +134,38 @@ namespace ForteControlATLLib
         public virtual extern string GetVersionString();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x13)]
         public virtual extern void BeginFirmwareUpdate();
+        /// <summary>
+        /// The events have no managed body either: the runtime hands each add and remove to the
+        /// event provider named on _IRedBoxDaemonATLEvents_Event.
+        /// </summary>
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_ShowNotificationEventHandler ShowNotification;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_StartProcessMonitorEventHandler StartProcessMonitor;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_StopProcessMonitorEventHandler StopProcessMonitor;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_ShowMessageBoxEventHandler ShowMessageBox;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_SetWindowTitleEventHandler SetWindowTitle;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_UpdateSampleRateEventHandler UpdateSampleRate;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_RequestPreferencesEventHandler RequestPreferences;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_ResizeWindowEventHandler ResizeWindow;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_ShowNoDeviceUIEventHandler ShowNoDeviceUI;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_ShowControlPanelUIEventHandler ShowControlPanelUI;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_UpdateBufferSizeMenuEventHandler UpdateBufferSizeMenu;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_UpdateBufferSizeEventHandler UpdateBufferSize;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_NotifyFirmwareUpdateEventHandler NotifyFirmwareUpdate;
+        [method: MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        public virtual extern event _IRedBoxDaemonATLEvents_UpdateFirmwareProgressEventHandler UpdateFirmwareProgress;
     }
     
     /// <summary>
@@ -192,6 +224,39 @@ namespace ForteControlATLLib
         /// </summary>
         [DispId(14), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void UpdateFirmwareProgress(double progress);
+    }
+    
+    /// <summary>
+    /// The type that the program declares its daemon with. New on this interface creates the
+    /// coclass named by CoClass; the Guid is that of IRedBoxDaemonATL.
+    /// </summary>
+    [ComImport, Guid("C158DD72-F99B-4188-82AC-1628CB64EF85"), CoClass(typeof(RedBoxDaemonATLClass))]
+    public interface RedBoxDaemonATL : IRedBoxDaemonATL, _IRedBoxDaemonATLEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// The managed events of _IRedBoxDaemonATLEvents. The runtime creates the event provider named
+    /// here when a handler is added to a daemon object, and the provider joins the handler to the
+    /// service's connection point.
+    /// </summary>
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden), ComEventInterface(typeof(_IRedBoxDaemonATLEvents), typeof(_IRedBoxDaemonATLEvents_EventProvider))]
+    public interface _IRedBoxDaemonATLEvents_Event
+    {
+        event _IRedBoxDaemonATLEvents_ShowNotificationEventHandler ShowNotification;
+        event _IRedBoxDaemonATLEvents_StartProcessMonitorEventHandler StartProcessMonitor;
+        event _IRedBoxDaemonATLEvents_StopProcessMonitorEventHandler StopProcessMonitor;
+        event _IRedBoxDaemonATLEvents_ShowMessageBoxEventHandler ShowMessageBox;
+        event _IRedBoxDaemonATLEvents_SetWindowTitleEventHandler SetWindowTitle;
+        event _IRedBoxDaemonATLEvents_UpdateSampleRateEventHandler UpdateSampleRate;
+        event _IRedBoxDaemonATLEvents_RequestPreferencesEventHandler RequestPreferences;
+        event _IRedBoxDaemonATLEvents_ResizeWindowEventHandler ResizeWindow;
+        event _IRedBoxDaemonATLEvents_ShowNoDeviceUIEventHandler ShowNoDeviceUI;
+        event _IRedBoxDaemonATLEvents_ShowControlPanelUIEventHandler ShowControlPanelUI;
+        event _IRedBoxDaemonATLEvents_UpdateBufferSizeMenuEventHandler UpdateBufferSizeMenu;
+        event _IRedBoxDaemonATLEvents_UpdateBufferSizeEventHandler UpdateBufferSize;
+        event _IRedBoxDaemonATLEvents_NotifyFirmwareUpdateEventHandler NotifyFirmwareUpdate;
+        event _IRedBoxDaemonATLEvents_UpdateFirmwareProgressEventHandler UpdateFirmwareProgress;
     }
     
     /// <summary>
