@@ -9,6 +9,16 @@ using System.Linq;
 namespace RedBoxControl
 {
 	/// <summary>
+	/// How the program shows itself at start: silent (the default) keeps the main window hidden,
+	/// control shows it.
+	/// </summary>
+	public enum RunMode
+	{
+		RunSilent,
+		RunControl
+	}
+
+	/// <summary>
 	/// Interaction logic for App.xaml
 	/// </summary>
 	public partial class App : Application, ISingleInstanceApp

@@ -15,6 +15,14 @@ namespace RedBoxControl {
         public delegate void UpdateFirmwareProgress(double value);
         public delegate void ShowNoDeviceUI();
 
+        public FirmwareUpdate(RedBoxDaemonATL redBoxDaemon) {
+            InitializeComponent();
+            _RedBoxDaemon = redBoxDaemon;
+            _Progress = new ProgressBar();
+            _RedBoxDaemon.ShowNoDeviceUI += _RedBoxDaemon_ShowNoDeviceUI;
+            _RedBoxDaemon.UpdateFirmwareProgress += _RedBoxDaemon_UpdateFirmwareProgress;
+        }
+
         private void Window_Loaded(object sender, DependencyPropertyChangedEventArgs e) {
             Update.IsEnabled = true;
             _Progress.Minimum = 0;
@@ -81,6 +89,10 @@ namespace RedBoxControl {
             _Progress.Value = value;
             // Forces a layout pass so the bar redraws even while the UI thread is busy.
             _Progress.UpdateLayout();
+        }
+
+        private void _RedBoxDaemon_UpdateFirmwareProgress(double value) {
+            Dispatcher.BeginInvoke(new UpdateFirmwareProgress(_UpdateFirmwareProgress), value);
         }
 
         private void _RedBoxDaemon_ShowNoDeviceUI() {

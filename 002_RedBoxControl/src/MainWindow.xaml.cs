@@ -29,6 +29,41 @@ namespace RedBoxControl
 		ForteControlATLLib.RedBoxDaemonATL _RedBoxDaemon;
 		private bool enableDragAndDrop;
 		private ushort _TouchBitmap;
+		NotificationWindowManager _NotificationManager;
+
+		public MainWindow()
+		{
+			InitializeComponent();
+
+			// Silent by default: a Visibility set before the StartupUri shows the window keeps it
+			// hidden.
+			if (((App)Application.Current).AppRunMode == RunMode.RunSilent)
+			{
+				Visibility = Visibility.Hidden;
+			}
+
+			_RedBoxDaemon = new ForteControlATLLib.RedBoxDaemonATL();
+			_RedBoxDaemon.ShowMessageBox += _RedBoxDaemon_ShowMessageBox;
+			_RedBoxDaemon.SetWindowTitle += _RedBoxDaemon_SetWindowTitle;
+			_RedBoxDaemon.RequestPreferences += _RedBoxDaemon_RequestPreferences;
+			_RedBoxDaemon.ResizeWindow += _RedBoxDaemon_ResizeWindow;
+			_RedBoxDaemon.ShowNoDeviceUI += _RedBoxDaemon_ShowNoDeviceUI;
+			_RedBoxDaemon.ShowControlPanelUI += _RedBoxDaemon_ShowControlPanelUI;
+			_RedBoxDaemon.NotifyFirmwareUpdate += _RedBoxDaemon_NotifyFirmwareUpdate;
+			_RedBoxDaemon.StartProcessMonitor += _RedBoxDaemon_StartProcessMonitor;
+			_RedBoxDaemon.StopProcessMonitor += _RedBoxDaemon_StopProcessMonitor;
+			_RedBoxDaemon.ShowNotification += _RedBoxDaemon_ShowNotification;
+
+			_ProcessMonitor.Tick += new EventHandler(MonitorProcess);
+			_ProcessMonitor.Interval = 1000;
+
+			// Popups open at the bottom right of the work area.
+			Rect workArea = SystemParameters.WorkArea;
+			_NotificationManager = new NotificationWindowManager(workArea.Right, workArea.Bottom,
+				NotificationWindow.PopupWidth, NotificationWindow.PopupHeight);
+
+			StartDaemon();
+		}
 
 		// These interop functions are used to determine which app is running in the foreground
 		// in order to manage application presets
@@ -82,6 +117,9 @@ namespace RedBoxControl
 		public delegate void ShowControlPanelUI();
 		public delegate void ShowMessageBox(string message, string title, int type);
 		public delegate void ShowNoDeviceUI();
+		public delegate void StartProcessMonitor();
+		public delegate void StopProcessMonitor();
+		public delegate void ShowNotification(string label1, string label2, string label3);
 
 		/// <summary>
 		/// Daemon callbacks are queued onto the UI thread. BeginInvoke returns without waiting, so
@@ -121,6 +159,21 @@ namespace RedBoxControl
 		void _RedBoxDaemon_NotifyFirmwareUpdate(int failed)
 		{
 			this.Dispatcher.BeginInvoke(new NotifyFirmwareUpdate(_NotifyFirmwareUpdate), failed);
+		}
+
+		void _RedBoxDaemon_StartProcessMonitor()
+		{
+			this.Dispatcher.BeginInvoke(new StartProcessMonitor(_StartProcessMonitor));
+		}
+
+		void _RedBoxDaemon_StopProcessMonitor()
+		{
+			this.Dispatcher.BeginInvoke(new StopProcessMonitor(_StopProcessMonitor));
+		}
+
+		void _RedBoxDaemon_ShowNotification(string label1, string label2, string label3)
+		{
+			this.Dispatcher.BeginInvoke(new ShowNotification(_ShowNotification), label1, label2, label3);
 		}
 
 		/// <summary>
@@ -220,6 +273,21 @@ namespace RedBoxControl
 					Show();
 				}
 			}
+		}
+
+		void _StartProcessMonitor()
+		{
+			_ProcessMonitor.Start();
+		}
+
+		void _StopProcessMonitor()
+		{
+			_ProcessMonitor.Stop();
+		}
+
+		void _ShowNotification(string label1, string label2, string label3)
+		{
+			_NotificationManager.Show(new NotificationMessage(label1, label2, label3, 0));
 		}
 
 		// UI panel control

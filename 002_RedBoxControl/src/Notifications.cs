@@ -48,17 +48,33 @@ namespace RedBoxControl
         private NotificationWindow _Window;
         
         private readonly System.Threading.Timer _NotificationCloseTimer;
+        private const int CloseDelay = 5000;
 
         public NotificationWindowManager(Double screenWidth, double screenHeight, double popupWidth, double popupHeight) {
             // Places the popup flush with the right screen edge; the top starts at the screen
             // height, below the visible area.
             _Left = screenWidth - popupWidth;
             _Top = screenHeight;
-            // Created without a due time, so the timer stays idle until it is changed elsewhere.
+            // Created without a due time, so the timer stays idle until Show arms it.
             _NotificationCloseTimer = new System.Threading.Timer(CloseCallback);
         }
 
         public void Show(NotificationMessage msg) {
+            // An open popup only takes the new labels; otherwise one opens below the screen's
+            // bottom edge and slides up into view.
+            if (_Window == null) {
+                _Window = new NotificationWindow();
+                _Window.DataContext = msg;
+                _Window.Left = _Left;
+                _Window.Top = _Top;
+                _Window.Show();
+                var slide = new DoubleAnimation(_Top, _Top - _Window.Height, TimeSpan.FromMilliseconds(500));
+                _Window.BeginAnimation(Window.TopProperty, slide);
+            } else {
+                _Window.DataContext = msg;
+            }
+            // Each message restarts the countdown, so the popup hides a few seconds after the last.
+            _NotificationCloseTimer.Change(CloseDelay, System.Threading.Timeout.Infinite);
         }
 
         public void Hide() {

@@ -16,6 +16,16 @@ namespace RedBoxControl {
         public delegate void UpdateBufferSizeMenu(int index, double value);
         public delegate void UpdateBufferSize(double value);
 
+        public Settings(RedBoxDaemonATL redBoxDaemon) {
+            InitializeComponent();
+            _RedBoxDaemon = redBoxDaemon;
+            _RedBoxDaemon.UpdateSampleRate += _Settings_UpdateSampleRate;
+            _RedBoxDaemon.UpdateBufferSizeMenu += _Settings_UpdateBufferSizeMenu;
+            _RedBoxDaemon.UpdateBufferSize += _Settings_UpdateBufferSize;
+            MeterClipHoldLengthTextBox.Text = Properties.Settings.Default.MeterClip.ToString();
+            MeterPeakHoldLengthTextBox.Text = Properties.Settings.Default.MeterPeak.ToString();
+        }
+
         private void Window_Loaded(object sender, DependencyPropertyChangedEventArgs e) {
             // Each time visibility changes, the current settings are requested again so the
             // controls reflect the device.
@@ -131,8 +141,9 @@ namespace RedBoxControl {
 
         private void Button_Click(object sender, RoutedEventArgs e) {
             // The buffer size is applied only on the button click, not while the slider moves.
+            // SetBufferSize takes the size's index in the menu, and the slider snaps to its ticks.
             if(BufferSize != null && _RedBoxDaemon != null)
-                _RedBoxDaemon.SetBufferSize((int)Convert.ToInt32(BufferSize.Value));
+                _RedBoxDaemon.SetBufferSize(BufferSize.Ticks.IndexOf(BufferSize.Value));
         }
     }
 }
