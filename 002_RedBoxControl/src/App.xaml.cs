@@ -47,7 +47,9 @@ namespace RedBoxControl
 			rk = rk.OpenSubKey("SOFTWARE\\Selsato\\Forte Control");
 			if (null != rk)
 			{
-				int shutdown = (int)rk.GetValue("Shutdown");
+				// A missing value, or one that isn't a DWORD, reads as 0.
+				int shutdown = rk.GetValue("Shutdown") as int? ?? 0;
+				rk.Close();
 				if (0 < shutdown)
 				{
 					Uninstall();

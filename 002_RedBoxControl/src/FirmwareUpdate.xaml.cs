@@ -58,6 +58,14 @@ namespace RedBoxControl {
             {
                 ((IRedBoxDaemonATL)_RedBoxDaemon).BeginFirmwareUpdate();
             };
+            // A failed call is shown, and OK is enabled again so the update can be started anew.
+            bw.RunWorkerCompleted += (s, args) =>
+            {
+                if (args.Error != null) {
+                    MessageBox.Show(this, args.Error.Message, "Forte Control", MessageBoxButton.OK, MessageBoxImage.Error);
+                    Update.IsEnabled = true;
+                }
+            };
             bw.RunWorkerAsync();
         }
 

@@ -483,21 +483,20 @@ namespace RedBoxControl
 			switch (e.Key.ToString())
 			{
 				case "D1":
-					// XOR clears the bit only if the matching key-down set it. A key-up with no
-					// earlier key-down sets the bit instead.
-					_TouchBitmap ^= (1 << 4);
+					// The bit is cleared even when its key-down went to another window.
+					_TouchBitmap &= unchecked((ushort)~(1 << 4));
 					break;
 
 				case "D2":
-					_TouchBitmap ^= (1 << 3);
+					_TouchBitmap &= unchecked((ushort)~(1 << 3));
 					break;
 
 				case "D3":
-					_TouchBitmap ^= (1 << 2);
+					_TouchBitmap &= unchecked((ushort)~(1 << 2));
 					break;
 
 				case "D4":
-					_TouchBitmap ^= (1 << 1);
+					_TouchBitmap &= unchecked((ushort)~(1 << 1));
 					break;
 
 				default:
